@@ -19,7 +19,7 @@ namespace SkipIntroReal
             SkipIntroRealPlugin.Harmony.PatchAll(typeof(SkipIntroRealPatch));
             RoR2Application.onLoad += delegate ()
             {
-                ((MonoBehaviour)RoR2Application.instance).StartCoroutine(HandleLoad());
+                RoR2Application.instance.StartCoroutine(HandleLoad());
             };
         }
         [HarmonyPatch(typeof(LoadHelper), "LoadSceneAdditivelyAsync")]
